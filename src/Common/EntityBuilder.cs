@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -19,7 +20,7 @@ namespace CommunicationLib.Common
         /// Keys are the type's full name followed by the property name, e.g. type Shop.Order with
         /// property Id gives Shop.OrderId; lookups are case-sensitive.
         /// </summary>
-        static Dictionary<string, Action<T, object>> m_dicDymFun = new Dictionary<string, Action<T, object>>();
+        static ConcurrentDictionary<string, Action<T, object>> m_dicDymFun = new ConcurrentDictionary<string, Action<T, object>>();
 
         /// <summary>
         /// The emitted method unboxes or casts the value to the setter's parameter type, then calls
@@ -32,9 +33,9 @@ namespace CommunicationLib.Common
             DynamicMethod method = new DynamicMethod("EmitCallable", null, new[] { type, typeof(object) }, type.Module);
             
             ILGenerator il = method.GetILGenerator();
-            // Every public property of T needs a public setter, because a null setter makes the
-            // next line throw.
+            // A property with no public setter gets no delegate, so Fill skips its column.
             MethodInfo setter = type.GetMethod("set_" + propertyName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.IgnoreCase);
+            if (setter == null) return null;
             ParameterInfo paramInfo = setter.GetParameters()[0];
             LocalBuilder local = il.DeclareLocal(paramInfo.ParameterType, true);
             il.Emit(OpCodes.Ldarg_1);

@@ -31,6 +31,20 @@ namespace CommunicationLib.Tests
             Assert.Equal("s2", lstEntity[1].Secret);
             Assert.Null(lstEntity[1].IP);
             Assert.Equal(20, lstEntity[1].MaxDBCon);
+
+            // A read-only property is left alone, also when a column bears its name.
+            DataTable dShop = new DataTable();
+            dShop.Columns.Add("Name", typeof(string));
+            dShop.Columns.Add("Title", typeof(string));
+            dShop.Rows.Add("a", "x");
+            ShopEntity shop = EntityBuilder<ShopEntity>.Fill(dShop.CreateDataReader()).Single();
+            Assert.Equal("Shop a", shop.Title);
+        }
+
+        public class ShopEntity
+        {
+            public string Name { get; set; }
+            public string Title { get { return "Shop " + Name; } }
         }
 
         [Fact]
