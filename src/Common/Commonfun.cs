@@ -51,11 +51,11 @@ namespace CommunicationLib.Common
         {
             // Names are gathered once, in column order, so the callback gets the same array for
             // every row; e.g. columns Id and Name give {"Id", "Name"}.
-            string[] asLists = new string[in_dTable.Columns.Count];
+            string[] asColumnNames = new string[in_dTable.Columns.Count];
             int iIndex = 0;
             foreach (DataColumn column in in_dTable.Columns)
             {
-                asLists[iIndex++] = column.ColumnName;
+                asColumnNames[iIndex++] = column.ColumnName;
             }
 
             // Because this is an iterator, nothing runs until the result is enumerated. A null
@@ -65,9 +65,9 @@ namespace CommunicationLib.Common
             {
                 // T needs a public parameterless constructor, or Activator throws; a table with
                 // three rows yields three objects.
-                T _t = Activator.CreateInstance<T>();
-                in_funCallback(_t, asLists, dRow);
-                yield return _t;
+                T obj = Activator.CreateInstance<T>();
+                in_funCallback(obj, asColumnNames, dRow);
+                yield return obj;
             }
         }
     }
